@@ -46,10 +46,10 @@ namespace StarcraftItemCreator
         public string Prefix { get; set; }
 
         [Editor(typeof(ImageEditor), typeof(UITypeEditor))]
-        [Category("Icon")]
+        [Category("Item Icon")]
         public string Icon { get; set; }
 
-        [Category("Icon")]
+        [Category("Item Icon")]
         [Description("1 if icon should be tinted by race, or 0 if not")]
         public int IconTint { get; set; }
 

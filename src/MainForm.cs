@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using StarcraftItemCreator.Properties;
 using System.Xml;
@@ -15,11 +16,7 @@ namespace StarcraftItemCreator
         private const string ActorBase = @"<Root><CActorUnit id=""ReplaceWithIDString"" parent=""GenericUnitStandard"" unitName=""ReplaceWithIDString""><Model value=""ItemBaseModel""/><BarOffset value=""40""/><BarWidth value=""36""/><GroupIcon><Image value=""ReplaceWithIcon""/></GroupIcon><UnitIcon value=""ReplaceWithIcon""/><Wireframe><Image value=""ReplaceWithIcon""/></Wireframe><StatusBarFlags index=""Shields"" value=""0""/><StatusBarFlags index=""Life"" value=""0""/><StatusBarFlags index=""Energy"" value=""0""/><StatusBarFlags index=""Cargo"" value=""0""/><StatusBarFlags index=""Progress"" value=""0""/><StatusBarFlags index=""Duration"" value=""0""/></CActorUnit></Root>";
         private const string ButtonBase = @"<Root><CButton id=""ReplaceWithIDString""><Icon value=""ReplaceWithIcon""/><TintRacially value=""ReplaceWithIconTint""/></CButton></Root>";
         private const string ItemBase = @"<Root><CItem id=""ReplaceWithIDString""><Face value=""ReplaceWithIDString""/><Class value=""ReplaceWithClass""/><EquipBehaviorArray value=""ReplaceWithIDString""/><EquipWeaponArray Link=""ReplaceWithIDString""/></CItem></Root>";
-        /// <summary>
-        /// Costs stay fixed at 5 here because no placeholder is used, so the cost properties are
-        /// never written into this entry.
-        /// </summary>
-        private const string UnitBase = @"<Root><CUnit id=""ReplaceWithIDString""><DeathRevealRadius value=""0""/><DeathRevealDuration value=""0""/><FlagArray index=""Turnable"" value=""0""/><FlagArray index=""Movable"" value=""0""/><FlagArray index=""PreventDestroy"" value=""1""/><FlagArray index=""UseLineOfSight"" value=""1""/><FlagArray index=""KillCredit"" value=""0""/><FlagArray index=""Invulnerable"" value=""1""/><FlagArray index=""NoScore"" value=""1""/><FlagArray index=""Pawnable"" value=""1""/><PlaneArray index=""Ground"" value=""1""/><Collide index=""Ground"" value=""1""/><CostResource index=""Minerals"" value=""5""/><CostResource index=""Vespene"" value=""5""/><CostResource index=""Terrazine"" value=""5""/><EditorCategories value=""ObjectType:Item,ObjectFamily:Storymode""/><Item value=""ReplaceWithIDString""/></CUnit></Root>";
+        private const string UnitBase = @"<Root><CUnit id=""ReplaceWithIDString""><DeathRevealRadius value=""0""/><DeathRevealDuration value=""0""/><FlagArray index=""Turnable"" value=""0""/><FlagArray index=""Movable"" value=""0""/><FlagArray index=""PreventDestroy"" value=""1""/><FlagArray index=""UseLineOfSight"" value=""1""/><FlagArray index=""KillCredit"" value=""0""/><FlagArray index=""Invulnerable"" value=""1""/><FlagArray index=""NoScore"" value=""1""/><FlagArray index=""Pawnable"" value=""1""/><PlaneArray index=""Ground"" value=""1""/><Collide index=""Ground"" value=""1""/><CostResource index=""Minerals"" value=""ReplaceWithMineralsCost""/><CostResource index=""Vespene"" value=""ReplaceWithGasCost""/><CostResource index=""Terrazine"" value=""ReplaceWithTerrazineCost""/><EditorCategories value=""ObjectType:Item,ObjectFamily:Storymode""/><Item value=""ReplaceWithIDString""/></CUnit></Root>";
         /// <summary>
         /// Contains no placeholders, so every item shares this one model entry by its fixed id.
         /// </summary>
@@ -64,14 +61,13 @@ namespace StarcraftItemCreator
         }
 
         /// <summary>
-        /// Replaces by plain substring in property order, so a property name that is a prefix of
-        /// another is substituted first: "ReplaceWithIcon" is replaced before
-        /// "ReplaceWithIconTint", leaving that value followed by "Tint". A null property value
-        /// throws on ToString.
+        /// Replaces by plain substring, longer property names first, so "ReplaceWithIconTint" is
+        /// replaced before "ReplaceWithIcon" can match inside it. A null property value throws on
+        /// ToString.
         /// </summary>
         private string ReplaceNames(string Input, ItemDescription Item)
         {
-            var properties = typeof(ItemDescription).GetProperties();
+            var properties = typeof(ItemDescription).GetProperties().OrderByDescending(property => property.Name.Length);
 
             foreach (var property in properties)
             {
@@ -98,6 +94,10 @@ namespace StarcraftItemCreator
         private void MainForm_Load(object sender, EventArgs e)
         {
             propertyGrid1.SelectedObject = new ItemDescription();
+            // Mono scales the grid's inner view twice, which pushes the value buttons (the icon's
+            // "...") out of sight; a change of the grid's size fits the view to it again.
+            propertyGrid1.Width++;
+            propertyGrid1.Width--;
         }
 
         private string ActorData
@@ -312,7 +312,7 @@ namespace StarcraftItemCreator
 
         private void addNewItemClassToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            MessageBox.Show("To add new class open Settings.xml located in executable directory with notepad,\nand add line <string>YourClassName<\\string> in tag <Classes>.\nNOTE: Don't remove default 'Item' class!\nYou can edit default class by editing field 'DefaultClass'.\nTo reset settings remove file.");
+            MessageBox.Show("To add new class open Settings.xml located in executable directory with notepad,\nand add line <string>YourClassName</string> in tag <Classes>.\nNOTE: Don't remove default 'Item' class!\nYou can edit default class by editing field 'DefaultClass'.\nTo reset settings remove file.");
         }
 
     }
