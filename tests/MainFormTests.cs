@@ -31,11 +31,10 @@ public class MainFormTests : IDisposable
         return Directory.CreateDirectory(Path.Combine(folder, name)).FullName;
     }
 
-    private MainForm Start()
+    private void Start()
     {
         form = new MainForm();
         form.Show();
-        return form;
     }
 
     private T Control<T>() where T : Control
