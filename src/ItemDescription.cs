@@ -75,6 +75,12 @@ namespace StarcraftItemCreator
                 if (MainForm.Instance.OpenImageDialog.ShowDialog() == DialogResult.OK)
                 {
                     var path = MainForm.Instance.OpenImageDialog.FileName;
+                    // With no icon folder chosen yet, there is no parent path to strip.
+                    if (string.IsNullOrEmpty(MainForm.Instance.Settings.IconDirectory))
+                    {
+                        return path;
+                    }
+
                     // Strips the icon folder's parent path, so the result keeps the icon folder's
                     // own name, e.g. "C:\Map\Icons\a.dds" with folder "C:\Map\Icons" gives
                     // "\Icons\a.dds".

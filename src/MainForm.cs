@@ -62,7 +62,8 @@ namespace StarcraftItemCreator
 
         /// <summary>
         /// Replaces by plain substring, longer property names first, so "ReplaceWithIconTint" is
-        /// replaced before "ReplaceWithIcon" can match inside it. A null property value throws on
+        /// replaced before "ReplaceWithIcon" can match inside it. Values are escaped for XML, so
+        /// "&", "<" and quotes reach the catalogs as written. A null property value throws on
         /// ToString.
         /// </summary>
         private string ReplaceNames(string Input, ItemDescription Item)
@@ -71,7 +72,7 @@ namespace StarcraftItemCreator
 
             foreach (var property in properties)
             {
-                Input = Input.Replace(string.Format("ReplaceWith{0}", property.Name), property.GetValue(Item, null).ToString());
+                Input = Input.Replace(string.Format("ReplaceWith{0}", property.Name), System.Security.SecurityElement.Escape(property.GetValue(Item, null).ToString()));
             }
 
             return Input;
@@ -182,9 +183,9 @@ namespace StarcraftItemCreator
         }
 
         /// <summary>
-        /// All three folders must be chosen before anything is written. Each catalog is loaded,
-        /// appended to and saved on its own, so a failure part way leaves the earlier files already
-        /// changed. Nothing checks for an existing id, so adding the same name twice creates
+        /// All three folders and a name must be chosen before anything is written. Each catalog is
+        /// loaded, appended to and saved on its own, so a failure part way leaves the earlier files
+        /// already changed. Nothing checks for an existing id, so adding the same name twice creates
         /// duplicate entries and text lines.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
@@ -195,6 +196,12 @@ namespace StarcraftItemCreator
                 {
                     if (!string.IsNullOrEmpty(Settings.TextDirectory))
                     {
+                        if (string.IsNullOrEmpty(((ItemDescription)propertyGrid1.SelectedObject).IDString))
+                        {
+                            MessageBox.Show("Please enter item name");
+                            return;
+                        }
+
                         CheckModels();
 
                         var unitdoc = new XmlDocument();

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing.Design;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -87,12 +88,14 @@ public class MainFormTests : IDisposable
         Item.Description = "Sharp";
         Add();
         Add("Shield");
+        Add("Salt & <Pepper>");
 
         Assert.NotNull(Catalog("UnitData.xml").SelectSingleNode("/Catalog/CUnit[@id='MagicSword']/Item[@value='MagicSword']"));
         Assert.NotNull(Catalog("ActorData.xml").SelectSingleNode("/Catalog/CActorUnit[@id='MagicSword']/Model[@value='ItemBaseModel']"));
         Assert.NotNull(Catalog("ButtonData.xml").SelectSingleNode("/Catalog/CButton[@id='MagicSword']"));
         Assert.NotNull(Catalog("ItemData.xml").SelectSingleNode("/Catalog/CItem[@id='MagicSword']/Class[@value='Item']"));
-        Assert.Equal(2, Catalog("UnitData.xml").SelectNodes("/Catalog/CUnit").Count);
+        Assert.Equal(3, Catalog("UnitData.xml").SelectNodes("/Catalog/CUnit").Count);
+        Assert.NotNull(Catalog("ItemData.xml").SelectSingleNode("/Catalog/CItem[@id='Salt&<Pepper>']"));
         Assert.Equal(1, Catalog("ModelData.xml").SelectNodes("/Catalog/CModelFoliage[@id='ItemBaseModel']").Count);
         var gameStrings = File.ReadAllLines(Path.Combine(folder, "Strings", "GameStrings.txt"));
         Assert.Contains("Button/Name/MagicSword=Magic Sword", gameStrings);
@@ -171,6 +174,18 @@ public class MainFormTests : IDisposable
         // The rows' value buttons (the icon's "...") lie inside the grid's parts.
         var views = grid.Controls.Cast<Control>().SelectMany(part => part.Controls.Cast<Control>());
         Assert.All(views, view => Assert.True(view.Right <= view.Parent.ClientSize.Width));
+
+        // The "..." editor, before the icon folder is chosen, keeps the chosen file's whole path.
+        var icon = Path.Combine(Dir("Icons"), "sword.dds");
+        File.WriteAllText(icon, "");
+        form.OpenImageDialog.FileName = icon;
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form)?.AcceptButton?.PerformClick();
+        timer.Start();
+        var editor = (UITypeEditor)TypeDescriptor.GetProperties(Item)["Icon"].GetEditor(typeof(UITypeEditor));
+        var chosen = editor.EditValue(null, null, "");
+        timer.Stop();
+        Assert.Equal(icon, chosen);
     }
 
     [Fact]
