@@ -196,7 +196,9 @@ namespace StarcraftItemCreator
                 {
                     if (!string.IsNullOrEmpty(Settings.TextDirectory))
                     {
-                        if (string.IsNullOrEmpty(((ItemDescription)propertyGrid1.SelectedObject).IDString))
+                        var item = (ItemDescription)propertyGrid1.SelectedObject;
+
+                        if (string.IsNullOrEmpty(item.IDString))
                         {
                             MessageBox.Show("Please enter item name");
                             return;
@@ -235,8 +237,6 @@ namespace StarcraftItemCreator
                         itemdoc["Catalog"].AppendChild(itemdoc.ImportNode(GetElement(ItemBase), true));
 
                         itemdoc.Save(ItemData);
-
-                        var item = (ItemDescription)propertyGrid1.SelectedObject;
 
                         // Opened in append mode; the file is created if missing.
                         using (var writer = new StreamWriter(Path.Combine(Settings.TextDirectory, "GameStrings.txt"), true))
