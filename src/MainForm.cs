@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using StarcraftItemCreator.Properties;
 using System.Xml;
 
 namespace StarcraftItemCreator
@@ -45,10 +44,6 @@ namespace StarcraftItemCreator
             }
 
             InitializeComponent();
-        }
-
-        static MainForm()
-        {
         }
 
         private static MainForm _Instance;
