@@ -147,18 +147,17 @@ namespace StarcraftItemCreator
             CheckIfXmlFileExists(ModelData);
             doc.Load(ModelData);
 
-            // True means "not found yet"; finding the entry clears it.
-            var founded = true;
+            var missing = true;
 
             foreach (XmlNode node in doc["Catalog"].ChildNodes)
             {
                 if (node.Name == "CModelFoliage" && node.Attributes.Count > 0 && node.Attributes[0].Name == "id" && node.Attributes[0].Value == "ItemBaseModel")
                 {
-                    founded = false;
+                    missing = false;
                 }
             }
 
-            if (founded == true)
+            if (missing)
             {
                 doc["Catalog"].AppendChild(doc.ImportNode(GetElement(ModelBase), true));
                 doc.Save(ModelData);
